@@ -1,0 +1,6 @@
+namespace Com.Zensalix.SourceConverter.Core
+{
+    internal class AssemblyInfo
+    {
+    }
+}

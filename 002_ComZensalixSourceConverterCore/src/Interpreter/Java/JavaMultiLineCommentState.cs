@@ -1,0 +1,24 @@
+using Com.Zensalix.SourceConverter.Core.State.Text;
+
+namespace Com.Zensalix.SourceConverter.Core.Interpreter.Java
+{
+    public class JavaMultiLineCommentState : MultiLineCommentState
+    {
+        public JavaMultiLineCommentState(string text):base(text)
+        {
+        }
+
+        public override void Read(string str)
+        {
+            if (this.Builder + str == "/**")
+            {
+                IsProvideResultOnStateChanged = false;
+                ChangeOtherState(str);
+            }
+            else
+            {
+                base.Read(str);
+            }
+        }
+    }
+}
