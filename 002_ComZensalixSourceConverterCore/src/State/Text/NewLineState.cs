@@ -25,9 +25,9 @@ namespace Com.Zensalix.SourceConverter.Core.State.Text
             if (letResult)
                 OnResultComplented(Result);
 
-            // After "\n" the default state starts without using the "\n"; after "\r", a following
-            // "\r" or other character starts its own state.
-            if (str == "\n")
+            // A "\n" after "\r" completes the line break, and the default state starts without
+            // using it; any other character, another "\n" included, starts its own state.
+            if (str == "\n" && Builder.ToString() == "\r")
                 OnStateChanged(StateFactory.CreateDefaultState());
             else
                 OnStateChanged(StateFactory.CreateState(str[0], null, this));
