@@ -17,7 +17,7 @@ namespace Com.Zensalix.SourceConverter.App
 			Height	=	160;
 			StartPosition	=	FormStartPosition.CenterScreen;
 			// The main form's icon doubles as the about box logo.
-			Logo		=	(Image)new IconConverter().ConvertTo(mainForm.Icon,typeof(Image));
+			Logo		=	mainForm.Icon.ToBitmap();
 			LogoControl.Click	+=	new EventHandler(OnLogoClick);
 			LogoControl.Cursor = Cursors.Hand;
 		}

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Collections;
 using Com.Zensalix.SourceConverter.App.Conf;
 using Com.Zensalix.SourceConverter.Core.Processor;
-using Com.Zensalix.SourceConverter.Core.Parser;
 using Com.Zensalix.SourceConverter.Core.State;
 using Com.Zensalix.SourceConverter.Core.Token;
 using Com.Zensalix.SourceConverter.Core.Interpreter;
