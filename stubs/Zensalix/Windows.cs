@@ -55,7 +55,7 @@ namespace Com.Zensalix.Windows.Controls
 
 			int x = m_logo.Right + ControlsConfig.XInterval;
 			Label name = new Label();
-			name.Text = mainForm.ProductName + " " + mainForm.ProductVersion;
+			name.Text = mainForm.ProductName + " " + mainForm.GetType().Assembly.GetName().Version;
 			name.Location = new Point(x, ControlsConfig.YInterval);
 			name.Width = ClientSize.Width - x;
 			m_copyright.Location = new Point(x, name.Bottom + ControlsConfig.YInterval);
