@@ -1,14 +1,13 @@
-using Com.Zensalix.SourceConverter.Core.State.Text;
+using Com.Zensalix.SourceConverter.Core.Interpreter.Java;
 
 namespace Com.Zensalix.SourceConverter.Core.Interpreter.CPP
 {
-	public class CPPTextTokenGenerator : TypeMapTextTokenGenerator
+	public class CPPTextTokenGenerator : JavaTextTokenGenerator
 	{
-		/// <summary>
-		/// C/C++ uses only the shared states, which the base map covers.
-		/// </summary>
-		public CPPTextTokenGenerator() : base( new CPPKeyWordTokenFactory() )
+		public CPPTextTokenGenerator()
 		{
+			// Replaces the Java keyword factory set by the base constructor.
+			TokenFactory = new CPPKeyWordTokenFactory();
 		}
 	}
 }

@@ -1,12 +1,13 @@
-using Com.Zensalix.SourceConverter.Core.State.Text;
+using Com.Zensalix.SourceConverter.Core.Interpreter.Java;
 using Com.Zensalix.SourceConverter.Core.Token.Text;
 
 namespace Com.Zensalix.SourceConverter.Core.Interpreter.CSharp
 {
-	public class CSharpTextTokenGenerator : TypeMapTextTokenGenerator
+	public class CSharpTextTokenGenerator : JavaTextTokenGenerator
 	{
-		public CSharpTextTokenGenerator() : base( new CSharpKeyWordTokenFactory() )
+		public CSharpTextTokenGenerator()
 		{
+			TokenFactory = new CSharpKeyWordTokenFactory();
 			// The lookup is by exact type, so the C# "//" state needs its own entry.
 			DelegateMap[typeof(CSharpSingleLineCommentState)] = delegate( string text ) { return new SingleLineCommentToken( text ); };
 		}
