@@ -32,7 +32,9 @@ namespace Com.Zensalix.SourceConverter.App
 		private void OnLogoClick(object sender, EventArgs e)
 		{
 			// Opens the vendor page with the shell's default handler.
-			Process.Start("http://www.vendor.example/vendor/");
+			// Mono 6.8 gives up before it hands a URL to xdg-open; hand it on here.
+			try { Process.Start("http://www.vendor.example/vendor/"); }
+			catch (System.ComponentModel.Win32Exception) { Process.Start("xdg-open", "\"http://www.vendor.example/vendor/\""); }
 		}
 	}
 }

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Com.Zensalix.SourceConverter.App;
 using Com.Zensalix.SourceConverter.App.Conf;
@@ -133,6 +134,29 @@ namespace Com.Zensalix.SourceConverter.Tests
             Clipboard.Clear();
             MenuItem(m_viewTab.Menu.Items, "変換後のソースをコピーする(&O)...").PerformClick();
             Assert.Equal(html, Clipboard.GetText());
+        }
+
+        [Fact]
+        public void SettingFileMenuHandsTheFileToXdgOpenWhenMonoCannotOpenIt()
+        {
+            // With no desktop application registered, xdg-open hands the file to $BROWSER.
+            string script = Path.Combine(Path.GetTempPath(), "record-browser.sh"), log = script + ".log";
+            File.Delete(log);
+            File.WriteAllText(script, "#!/bin/sh\necho \"$1\" >> " + log + "\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + script).WaitForExit();
+            Environment.SetEnvironmentVariable("BROWSER", script);
+            try
+            {
+                Start();
+                MenuItem(m_viewTab.Menu.Items, "設定ファイルを開く(&M)").PerformClick();
+                for (int i = 0; i < 100 && !(File.Exists(log) && File.ReadAllText(log).EndsWith("\n")); i++) Thread.Sleep(100);
+                Assert.Equal(Path.Combine(BaseDir, "conf/conf.xml") + "\n", File.ReadAllText(log));
+                Assert.True(m_frame.Visible);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("BROWSER", null);
+            }
         }
     }
 }

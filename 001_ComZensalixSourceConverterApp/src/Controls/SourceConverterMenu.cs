@@ -169,14 +169,24 @@ namespace Com.Zensalix.SourceConverter.App.Controls
 			// separator.
 			string file = Com.Zensalix.Common.Util.Utils.EntryAssemblyDirectory + Conf.Configuration.ConfigFilePath;
 			// Opens the file with whatever program the shell associates with it.
-			if (System.IO.File.Exists(file)) System.Diagnostics.Process.Start(file);
+			if (System.IO.File.Exists(file))
+			{
+				// Mono 6.8 gives up before it hands a document to xdg-open; hand it on here.
+				try { System.Diagnostics.Process.Start(file); }
+				catch (System.ComponentModel.Win32Exception) { System.Diagnostics.Process.Start("xdg-open", "\"" + file + "\""); }
+			}
 			else MessageBox.Show("設定ファイル " + file + " の読み込みに失敗しました", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
 		}
 
 		private void OnMenuStyleOpen(object sender, EventArgs e)
 		{
 			string file = Com.Zensalix.Common.Util.Utils.EntryAssemblyDirectory + Conf.Configuration.ConfigDirectoryPath + System.IO.Path.DirectorySeparatorChar + "style.css";
-			if (System.IO.File.Exists(file)) System.Diagnostics.Process.Start(file);
+			if (System.IO.File.Exists(file))
+			{
+				// Mono 6.8 gives up before it hands a document to xdg-open; hand it on here.
+				try { System.Diagnostics.Process.Start(file); }
+				catch (System.ComponentModel.Win32Exception) { System.Diagnostics.Process.Start("xdg-open", "\"" + file + "\""); }
+			}
 			else MessageBox.Show("スタイルシート " + file + " の読み込みに失敗しました", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
 		}
 
