@@ -24,17 +24,18 @@ namespace Com.Zensalix.SourceConverter.Tests
     /// </summary>
     public class ConverterTests
     {
-        private static string Convert(ITextStateFactory factory, string source)
+        private static string Convert(ITextStateFactory factory, string source, int tabToSpace = 4)
         {
             StringOutTextInterpreter interpreter = new StringOutTextInterpreter("test");
             interpreter.StateFactory = factory;
+            interpreter.TabToSpace = tabToSpace;
             interpreter.TokenProcessor = HtmlTextTokenProcessor.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "conf/conf.xml"));
             return interpreter.Interpret(source);
         }
 
         [Theory]
-        [InlineData(typeof(JavaStateFactory), "@Override\npublic int f() { return 10; } /** doc */ // end\ns = \"a\";",
-            new[] { "<span class=\"metadata\">@Override</span><br>", "<span class=\"keyword\">public</span>", "<span class=\"type\">int</span>",
+        [InlineData(typeof(JavaStateFactory), "@Override\npublic int f() { return 10; } /** doc */ // end\ns = \"a\"; char c = a && b;",
+            new[] { "<span class=\"type\">char</span>", "<span class=\"operator\">&amp;&amp;</span>", "<span class=\"metadata\">@Override</span><br>", "<span class=\"keyword\">public</span>", "<span class=\"type\">int</span>",
                 "<span class=\"digit\">10</span>", "<span class=\"doccomment\">/**&nbsp;doc&nbsp;*/</span>", "<span class=\"comment\">//&nbsp;end</span>",
                 "<span class=\"string\">&quot;a&quot;</span>", "<span class=\"operator\">(</span>" })]
         [InlineData(typeof(JavaScriptStateFactory), "var s = 'x'; /* c */ function f() {}",
@@ -64,6 +65,22 @@ namespace Com.Zensalix.SourceConverter.Tests
             string html = Convert((ITextStateFactory)Activator.CreateInstance(factoryType), source);
             foreach (string fragment in expected)
                 Assert.Contains(fragment, html);
+        }
+
+        [Theory]
+        [InlineData(typeof(JavaStateFactory), "/* 12\" wide */ int x;", "<span class=\"comment\">/*&nbsp;12&quot;&nbsp;wide&nbsp;*/</span>&nbsp;<span class=\"type\">int</span>")]
+        [InlineData(typeof(SqlStateFactory), "/* it's */ select", "<span class=\"comment\">/*&nbsp;it's&nbsp;*/</span>&nbsp;<span class=\"keyword\">select</span>")]
+        [InlineData(typeof(XmlStateFactory), "<!-- 12\" --><a>", "<span class=\"comment\">&lt;!--&nbsp;12&quot;&nbsp;--&gt;</span>&lt;<span class=\"type\">a</span>")]
+        [InlineData(typeof(JspStateFactory), "<% c = '\"'; %><p>", "&lt;%&nbsp;c&nbsp;=&nbsp;'&quot;';&nbsp;%&gt;</span>&lt;<span class=\"type\">p</span>")]
+        public void CommentEndAlsoEndsAQuoteLeftOpen(Type factoryType, string source, string expected)
+        {
+            Assert.Contains(expected, Convert((ITextStateFactory)Activator.CreateInstance(factoryType), source));
+        }
+
+        [Fact]
+        public void TabLeftInTheSourceEndsTheWord()
+        {
+            Assert.Contains("<span class=\"type\">int</span>&nbsp;", Convert(new JavaStateFactory(), "int\tx;", -1));
         }
 
         [Fact]

@@ -35,7 +35,7 @@ namespace Com.Zensalix.SourceConverter.Core.Interpreter.Java
 				"if", "new", "null", "private", "protected", "public", "return", "switch", "static", "strictfp", "this", "throw", "try", "while", "true", "false"} );
 			JavaKeyWords.AddRange( new string[]{	"abstract", "enum", "extends", "final", "implements", "import", "instanceof", "interface", "label", 
 				"native", "package", "super", "synchronized", "throws", "transient", "volatile"} );
-			TypeKeyWords.AddRange( new string[]{	"boolean", "byte", "double", "float", "int", "long", "short", "void"} );
+			TypeKeyWords.AddRange( new string[]{	"boolean", "byte", "char", "double", "float", "int", "long", "short", "void"} );
 			
 		}
 

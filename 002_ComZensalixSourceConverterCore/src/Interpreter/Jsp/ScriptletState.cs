@@ -13,19 +13,25 @@ namespace Com.Zensalix.SourceConverter.Core.Interpreter.Jsp
         
         }
 
+        protected override string EndString
+        {
+            get { return "%>"; }
+        }
+
         protected override bool IsKeepState(string str)
         {
             if (EndFlag) return false;
             else
             {
                 string temp = LastString + str;
-                // A "%" followed by ">" ends the scriptlet, and the next Read leaves. Any other
-                // piece resets the tracking, so "%%>" also ends it, because of the last "%".
+                // A "%" followed by ">" ends the scriptlet, and the next Read leaves. A second "%"
+                // keeps the tracking, so "%%>" also ends it; any other piece resets it.
                 switch (temp)
                 {
                     case "%>":
                         EndFlag = true;
                         break;
+                    case "%%":
                     case "%":
                         LastString = "%";
                         break;

@@ -31,6 +31,16 @@ namespace Com.Zensalix.SourceConverter.Core.Interpreter.Sql
       }
 
       /// <summary>
+      /// Read a character string; the comment's end also ends a quote that is never closed.
+      /// </summary>
+      /// <param name="str">character</param>
+      public override void Read( string str )
+      {
+        if ( this.ParentState.TakeEnd( this.Builder.ToString() + str ) ) this.OnStateChanged( this.ParentState );
+        else base.Read( str );
+      }
+
+      /// <summary>
       /// Status check
       /// Referred to immediately before the charm point state.
       /// </summary>

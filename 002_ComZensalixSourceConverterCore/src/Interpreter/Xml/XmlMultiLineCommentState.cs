@@ -9,6 +9,11 @@ namespace Com.Zensalix.SourceConverter.Core.Interpreter.Xml
 
         }
 
+        protected override string EndString
+        {
+            get { return "-->"; }
+        }
+
         public override void Read(string str)
         {
             // IsKeepState is called on every piece to track the "-->" ending; it always returns

@@ -18,6 +18,14 @@ namespace Com.Zensalix.SourceConverter.Core.State.Text
             set { m_lastString = value; }
         }
 
+        /// <summary>
+        /// Text that ends the comment, also inside a quote that is never closed.
+        /// </summary>
+        protected virtual string EndString
+        {
+            get { return "*/"; }
+        }
+
         public MultiLineCommentState(string text) : base(text)
         {
 
@@ -32,7 +40,7 @@ namespace Com.Zensalix.SourceConverter.Core.State.Text
             else if ( str == "\"" )
             {
                 // A double quote inside the comment opens a nested quoted state, which returns
-                // here when the quote ends.
+                // here when the quote or the comment ends.
                 ChangeCommentDoubleQuotationState( str );
             }
             else
@@ -42,6 +50,18 @@ namespace Com.Zensalix.SourceConverter.Core.State.Text
                 LastString = str;
             }
 
+        }
+
+        /// <summary>
+        /// Takes a nested quote's text and ends the comment when that text reaches EndString, so a
+        /// quote left open does not hide the comment's end.
+        /// </summary>
+        protected bool TakeEnd(string quotedText)
+        {
+            if (!quotedText.EndsWith(EndString, System.StringComparison.Ordinal)) return false;
+            Builder.Append(quotedText);
+            EndFlag = true;
+            return true;
         }
 
         protected virtual void ChangeCommentDoubleQuotationState(string str)
@@ -66,6 +86,12 @@ namespace Com.Zensalix.SourceConverter.Core.State.Text
             public CommentDoubleQuotationState( MultiLineCommentState state, string text) : base(text)
             {
                 m_parentState = state;
+            }
+
+            public override void Read(string str)
+            {
+                if (ParentState.TakeEnd(Builder.ToString() + str)) OnStateChanged(ParentState);
+                else base.Read(str);
             }
 
             protected override void ChangeOtherState(string str, bool letResult)

@@ -44,6 +44,7 @@ namespace Com.Zensalix.SourceConverter.Core.State.Text
                                                                     "<<",
                                                                     ">>",
                                                                     "==",
+                                                                    "!=",
                                                                     "<=",
                                                                     ">=",
                                                                   };
@@ -73,6 +74,8 @@ namespace Com.Zensalix.SourceConverter.Core.State.Text
     public OperatorState( string text )
       : base( text )
     {
+      // The first character is the start of the first pair.
+      this.LastString = text;
     }
 
     #endregion
@@ -86,8 +89,8 @@ namespace Com.Zensalix.SourceConverter.Core.State.Text
     /// <returns>TrueならFalse</returns>		    
     protected override bool IsKeepState( string str )
     {
-      // The pair is built from the previous character only, so operators longer than two
-      // characters are split. For example, "<<=" gives "<<" and then "=".
+      // The pair is built from the previous character only, so a longer operator stays whole
+      // while each neighbouring pair is listed. For example, "<<=" is one piece.
       string operatorStr = this.LastString + str;
 
       // This holds the whole operator text so far plus the new character, used to spot a comment

@@ -15,6 +15,7 @@ namespace Com.Zensalix.SourceConverter.Core.State.Text
     /// </summary>
     public static readonly char[] NoWordChars = new char[]{
                                                             ' ',
+                                                            '\t',
                                                             '=',
                                                             ';',
                                                             '.',
