@@ -144,9 +144,9 @@ namespace Com.Zensalix.SourceConverter.App
 			}
 			finally
 			{
-				// Runs even when start-up fails; if Init threw, container is still null and this
-				// line throws in its place.
-				container.Destroy();
+				// Runs even when start-up fails; if Init threw, container is still null and the
+				// start-up exception goes on as it is.
+				if (container != null) container.Destroy();
 			}
 		}
 	}

@@ -36,11 +36,12 @@ namespace Com.Zensalix.SourceConverter.App
 			Image logo	=	Image.FromStream(assm.GetManifestResourceStream("Logo.png"));
 			m_status.Height	=	24;
 			m_status.BorderStyle	=	BorderStyle.FixedSingle;
-			ClientSize	=	new Size(logo.Width,logo.Height);
+			ClientSize	=	new Size(logo.Width,logo.Height + ControlsConfig.YInterval + m_status.Height);
 			m_status.Width = ClientSize.Width;
 			m_status.Location	=	new Point(0,logo.Height + ControlsConfig.YInterval);
 			m_status.ReadOnly	=	true;
 			m_status.Anchor	=	AnchorStyles.Bottom|AnchorStyles.Left|AnchorStyles.Right;
+			Controls.Add(m_status);
 			BackgroundImage	=	logo;
 			StatusText	=	"ドメインの初期化中";
 			StartPosition	=	FormStartPosition.CenterScreen;
@@ -49,8 +50,10 @@ namespace Com.Zensalix.SourceConverter.App
 
 		protected override void OnCreateControl()
 		{
-			// Resizes again once the handle exists, so the client area matches the logo.
-			ClientSize	=	new Size(BackgroundImage.Width,BackgroundImage.Height);
+			base.OnCreateControl();
+			// Resizes again once the handle exists, so the client area holds the logo and the
+			// status line below it.
+			ClientSize	=	new Size(BackgroundImage.Width,BackgroundImage.Height + ControlsConfig.YInterval + m_status.Height);
 		}
 
 		public static SplashWindow ShowSplash()

@@ -80,6 +80,23 @@ namespace Com.Zensalix.SourceConverter.Tests
         }
 
         [Fact]
+        public void SplashShowsItsStatusLineBelowTheLogo()
+        {
+            Form splash = (Form)typeof(MainFrame).Assembly.GetType("Com.Zensalix.SourceConverter.App.SplashWindow").GetMethod("ShowSplash").Invoke(null, null);
+            try
+            {
+                splash.GetType().GetProperty("StatusText").SetValue(splash, "コンテナの初期化中");
+                TextBox status = (TextBox)Assert.Single(splash.Controls);
+                Assert.Equal("コンテナの初期化中", status.Text);
+                Assert.True(splash.ClientRectangle.Contains(status.Bounds));
+            }
+            finally
+            {
+                splash.Close();
+            }
+        }
+
+        [Fact]
         public void TabSizeAndLeadingSpaceOptionShapeTheSource()
         {
             Start();

@@ -142,7 +142,7 @@ namespace Com.Zensalix.SourceConverter.App.Controls
 			tabLabel.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
 			TabSpaceCount.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
 			UseDefaultCheckBox.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-			Controls.AddRange(new Control[] { MainTab, UpdateButton, InterpreterSelectControl, tabLabel, TabSpaceCount });
+			Controls.AddRange(new Control[] { MainTab, UpdateButton, InterpreterSelectControl, tabLabel, TabSpaceCount, UseDefaultCheckBox });
 			//Update
 			UpdateButton.Click += OnUpdateClicked;
 			//Menu
@@ -244,7 +244,7 @@ namespace Com.Zensalix.SourceConverter.App.Controls
 			Conf.Configuration conf = Conf.Configuration.CurrentConfiguration;
 
 			//ビュー設定をセット
-			ConvertedView.DocumentText = conf.ViewConfiguration.BuildHtml(html);
+			if (ConvertedView != null) ConvertedView.DocumentText = conf.ViewConfiguration.BuildHtml(html);
 		}
 
 		private void OpenFromStream(Stream s, string fname)
@@ -315,11 +315,13 @@ namespace Com.Zensalix.SourceConverter.App.Controls
 		{
 			try
 			{
-				OpenFileDialog dialog = new OpenFileDialog();
-				if (dialog.ShowDialog() != DialogResult.OK) return;
-				using (FileStream s = new FileStream(dialog.FileName, FileMode.Open, FileAccess.Read))
+				using (OpenFileDialog dialog = new OpenFileDialog())
 				{
-					OpenFromStream(s, dialog.FileName);
+					if (dialog.ShowDialog() != DialogResult.OK) return;
+					using (FileStream s = new FileStream(dialog.FileName, FileMode.Open, FileAccess.Read))
+					{
+						OpenFromStream(s, dialog.FileName);
+					}
 				}
 			}
 			catch (Exception exc)
