@@ -81,6 +81,7 @@ namespace Com.Zensalix.SourceConverter.Tests
         public void TabLeftInTheSourceEndsTheWord()
         {
             Assert.Contains("<span class=\"type\">int</span>&nbsp;", Convert(new JavaStateFactory(), "int\tx;", -1));
+            Assert.Contains("<span class=\"type\">a</span>\t<span class=\"attribute\">href</span>", Convert(new XmlStateFactory(), "<a\thref='x'>", -1));
         }
 
         [Fact]

@@ -16,6 +16,7 @@ namespace Com.Zensalix.SourceConverter.Core.Interpreter.Xml
     /// </summary>
     public static readonly char[] NoWordChars = new char[]{
                                                             ' ',
+                                                            '\t',
                                                             '=',
                                                             ';',
                                                             ',',
