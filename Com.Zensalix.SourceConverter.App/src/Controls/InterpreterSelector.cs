@@ -45,12 +45,12 @@ namespace Com.Zensalix.SourceConverter.App.Controls
         /// </summary>
         public IDictionary DisplayNameMap
         {
-            // Holds the name passed to each interpreter, which likely matches a special
-            // configuration name; it backs a field named m_tokenProcessor.
-            get { return m_tokenProcessor; }
-            set { m_tokenProcessor = value; }
+            // Holds the name passed to each interpreter, which is also the key of its special
+            // configuration.
+            get { return m_displayNameMap; }
+            set { m_displayNameMap = value; }
         }
-        private IDictionary m_tokenProcessor = new Hashtable();
+        private IDictionary m_displayNameMap = new Hashtable();
 
         /// <summary>
         /// 解釈器ごとの変換対象の拡張子マッピングを取得、設定します。

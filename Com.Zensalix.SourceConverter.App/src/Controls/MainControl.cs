@@ -23,10 +23,10 @@ namespace Com.Zensalix.SourceConverter.App.Controls
         /// </summary>
         public Control RightControl
         {
-            get { return m_RightControl; }
-            set { m_RightControl = value; }
+            get { return m_rightControl; }
+            set { m_rightControl = value; }
         }
-        private Control m_RightControl = new RichTextBox();
+        private Control m_rightControl = new RichTextBox();
 
         /// <summary>
         /// <see cref="SplitContainer"/>のインスタンスを取得、設定します。

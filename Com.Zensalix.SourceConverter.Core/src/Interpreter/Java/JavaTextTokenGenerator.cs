@@ -11,13 +11,13 @@ namespace Com.Zensalix.SourceConverter.Core.Interpreter.Java
 		/// subclass state needs its own entry.
 		/// </summary>
 		private static CreateTextToken CreateAnnotationToken = new CreateTextToken( delegate( string text ) { return new MetaDataToken(text); } );
-		private static CreateTextToken CreateMultiLineCommentState = new CreateTextToken( delegate( string text ) { return new MultiLineCommentToken(text); } );
+		private static CreateTextToken CreateMultiLineCommentToken = new CreateTextToken( delegate( string text ) { return new MultiLineCommentToken(text); } );
         private static CreateTextToken CreateDocumentCommentToken = new CreateTextToken(delegate(string text) { return new DocumentCommentToken(text); });
 
 		public JavaTextTokenGenerator() : base( new JavaKeyWordTokenFactory() )
 		{
 			DelegateMap[typeof(AnnotationState)] = CreateAnnotationToken;
-			DelegateMap[typeof(JavaMultiLineCommentState)] = CreateMultiLineCommentState;
+			DelegateMap[typeof(JavaMultiLineCommentState)] = CreateMultiLineCommentToken;
 			DelegateMap[typeof(JavaDocumentCommentState)] = CreateDocumentCommentToken;
 		}
 

@@ -15,7 +15,7 @@ namespace Com.Zensalix.SourceConverter.Core.Interpreter.Xml
         private static CreateTextToken CreateCdataToken = new CreateTextToken(delegate(string text) { return new NormalTextToken(text); });
         private static CreateTextToken CreateAttributeNameToken = new CreateTextToken(delegate(string text) { return new AttributeNameToken(text); });
         private static CreateTextToken CreateXmlMultiLineCommentToken = new CreateTextToken(delegate(string text) { return new MultiLineCommentToken(text); });
-        private static CreateTextToken CreateXmlSignleQuotationToken = new CreateTextToken(delegate(string text) { return new SingleQuotationToken (text); });
+        private static CreateTextToken CreateXmlSingleQuotationToken = new CreateTextToken(delegate(string text) { return new SingleQuotationToken (text); });
         private static CreateTextToken CreateXmlDoubleQuotationToken = new CreateTextToken(delegate(string text) { return new DoubleQuotationToken (text); });
 
         public XmlTextTokenGenerator()
@@ -30,7 +30,7 @@ namespace Com.Zensalix.SourceConverter.Core.Interpreter.Xml
             // Each state type needs its own entry, including subclasses, because the lookup is by
             // exact type.
             DelegateMap[typeof(XmlMultiLineCommentState)] = CreateXmlMultiLineCommentToken;
-            DelegateMap[typeof(XmlSingleQuotationState)] = CreateXmlSignleQuotationToken;
+            DelegateMap[typeof(XmlSingleQuotationState)] = CreateXmlSingleQuotationToken;
             DelegateMap[typeof(XmlDoubleQuotationState)] = CreateXmlDoubleQuotationToken;
        }
 
