@@ -87,13 +87,13 @@ namespace Com.Zensalix.SourceConverter.App
 
 		private static void Ngen(bool isInstall)
 		{
-			string binDir = Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location);
+			string binDir = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
 			DirectoryInfo dir = new DirectoryInfo(binDir + Path.DirectorySeparatorChar + "lib");
 			foreach (FileInfo info in dir.GetFiles("*.dll"))
 			{
-				Com.Zensalix.Windows.Util.EnvironmentUtil.Ngen(info.FullName, isInstall);
+				EnvironmentUtil.Ngen(info.FullName, isInstall);
 			}
-			Com.Zensalix.Windows.Util.EnvironmentUtil.Ngen(binDir + Path.DirectorySeparatorChar + "SourceConverterCore.dll", isInstall);
+			EnvironmentUtil.Ngen(binDir + Path.DirectorySeparatorChar + "SourceConverterCore.dll", isInstall);
 		}
 
 		[STAThread]

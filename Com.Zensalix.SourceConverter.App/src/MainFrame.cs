@@ -56,8 +56,7 @@ namespace Com.Zensalix.SourceConverter.App
 			// creating the Icon fails.
 			using (Stream io = Assembly.GetExecutingAssembly().GetManifestResourceStream("SCIcon.ico"))
 			{
-				Icon icon = new Icon(io);
-				Icon = icon;
+				Icon = new Icon(io);
 			}
 		}
 	}

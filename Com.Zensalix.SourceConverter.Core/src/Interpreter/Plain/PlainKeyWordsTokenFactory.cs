@@ -32,8 +32,7 @@ namespace Com.Zensalix.SourceConverter.Core.Interpreter.Plain
     {
       // Any word handed in is wrapped as ordinary text, so a caller that skips IsKeyWord still
       // gets a plain token.
-      TextToken result = new NormalTextToken( word );
-      return result;
+      return new NormalTextToken( word );
     }
 
     #endregion

@@ -108,7 +108,6 @@ namespace Com.Zensalix.SourceConverter.Core.Interpreter.Sql
       // when the quote closes.
       TextState state = new CommentSingleQuotationState( this, str );
       this.OnStateChanged( state );
-      return;
     }
 
   }

@@ -2,7 +2,6 @@ using System;
 
 using Com.Zensalix.SourceConverter.Core.Token;
 using Com.Zensalix.SourceConverter.Core.Token.Text;
-using System.Windows.Forms;
 
 namespace Com.Zensalix.SourceConverter.Core.State.Text
 {
